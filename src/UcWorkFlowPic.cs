@@ -10,7 +10,6 @@ using RalvoRix.CA06;
 using System.Xml;
 using System.Collections;
 using System.Collections.Generic;
-using Infragistics.Win.FormattedLinkLabel;
 using RalvoRix.SA07;
 using Label = Crainiate.Diagramming.Label;
 
