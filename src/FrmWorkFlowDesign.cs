@@ -334,22 +334,25 @@ namespace RalvoRix.CD05
                             transition.To = pShape.Label.Text; ;
                             transition.G = connector.Start.Location.X + "," + connector.Start.Location.Y;
                             // Key is "connector" plus the current line count, e.g. with three
-                            // lines present the new one is "connector3".
-                            transition.CKey = "connector" + diagram1.Model.Lines.Count;
+                            // lines present the new one is "connector3", or the next number not
+                            // held yet when a deleted line freed a lower one.
+                            int num = diagram1.Model.Lines.Count;
+                            while (diagram1.Model.Lines.ContainsKey("connector" + num)) num++;
+                            transition.CKey = "connector" + num;
                             connector.Label = new Crainiate.Diagramming.Label("to " + pShape.Label.Text); ;
                             BaseClsInfo startshape = connector.Start.Shape.Tag as BaseClsInfo;
                             BaseClsInfo endshape = pShape.Tag as BaseClsInfo;
-                            // The start shape lists the key as outgoing and the end shape lists it
-                            // as incoming; bodyXml and the delete handler rely on these lists.
-                            startshape.StartShape.Add(transition.CKey);
-                            endshape.EndShape.Add(transition.CKey);
                             connector.Tag = transition;
 
                             // isExistConnector returns true when no link already joins the same
                             // two shapes in the same direction.
                             if (isExistConnector(connector))
                             {
-                                diagram1.Model.Lines.Add("connector" + diagram1.Model.Lines.Count, connector);
+                                // The start shape lists the key as outgoing and the end shape lists
+                                // it as incoming; bodyXml and the delete handler rely on these lists.
+                                startshape.StartShape.Add(transition.CKey);
+                                endshape.EndShape.Add(transition.CKey);
+                                diagram1.Model.Lines.Add(transition.CKey, connector);
                                 diagram1.Model.ApplyTheme(Crainiate.Diagramming.Themes.PowerPoint);
                             }
                             // Pending link is dropped and the tool reset, so the next link starts
@@ -532,6 +535,8 @@ namespace RalvoRix.CD05
                     num++;
                 }
             }
+            // A number whose key a deleted shape freed while a later one still holds it is skipped.
+            while (diagram1.Model.Shapes.ContainsKey(coreNodeType.ToString() + num)) num++;
             return num;
         }
         #endregion
@@ -1092,7 +1097,7 @@ namespace RalvoRix.CD05
         //工具栏上按钮的单击事件
         private void cmsSolution_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            // Dispatches toolbar clicks by button name; Close has no action here.
+            // Dispatches toolbar clicks by button name; Close closes the window.
             switch (e.ClickedItem.Name)
             {
                 case "ItemAdd":
@@ -1115,6 +1120,7 @@ namespace RalvoRix.CD05
                     ucWorkFlow1.treeView1.SelectedNode = null;
                     break;
                 case "ItemClose":
+                    this.Close();
                     break;
             }
         }
