@@ -20,10 +20,18 @@ public static class Dialogs
     public static readonly List<string> Seen = new List<string>();
     private static readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
     private static readonly HashSet<Form> handled = new HashSet<Form>();
-    private static readonly Timer timer = new Timer { Interval = 20 };
+    private static Timer timer;
 
-    static Dialogs()
+    /// <summary>
+    /// Starts afresh on the calling thread: a Windows Forms timer ticks only on the thread that
+    /// started it, and each test class may run on another.
+    /// </summary>
+    public static void Reset()
     {
+        Seen.Clear();
+        answers.Clear();
+        if (timer != null) timer.Dispose();
+        timer = new Timer { Interval = 20 };
         timer.Tick += delegate
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && handled.Add(f)).ToList())
@@ -33,12 +41,6 @@ public static class Dialogs
                 if (answers.Count > 0) answers.Dequeue()(form); else form.Close();
             }
         };
-    }
-
-    public static void Reset()
-    {
-        Seen.Clear();
-        answers.Clear();
         timer.Start();
     }
 
@@ -48,11 +50,12 @@ public static class Dialogs
     }
 
     /// <summary>
-    /// Queues a press of the dialog's button that gives this result.
+    /// Queues a press of the dialog's button that gives this result (Mono's message box buttons
+    /// are known by their text).
     /// </summary>
     public static void Press(DialogResult result)
     {
-        Answer(f => f.Controls.OfType<Button>().First(b => b.DialogResult == result).PerformClick());
+        Answer(f => f.Controls.OfType<Button>().First(b => b.DialogResult == result || b.Text == result.ToString()).PerformClick());
     }
 }
 
@@ -155,9 +158,13 @@ public class Designer : IDisposable
         typeof(Control).GetMethod("OnKeyUp", Any).Invoke(Diagram, new object[] { new KeyEventArgs(Keys.Delete) });
     }
 
+    /// <summary>
+    /// Raises ItemClicked as a click on the button does (Mono's PerformClick does not).
+    /// </summary>
     public void Toolbar(string item)
     {
-        Get<ToolStrip>("toolStrip1").Items[item].PerformClick();
+        ToolStrip strip = Get<ToolStrip>("toolStrip1");
+        typeof(ToolStrip).GetMethod("OnItemClicked", Any).Invoke(strip, new object[] { new ToolStripItemClickedEventArgs(strip.Items[item]) });
     }
 
     public void Dispose()
