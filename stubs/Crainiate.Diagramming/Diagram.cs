@@ -142,7 +142,14 @@ namespace Crainiate.Diagramming.Forms
                 if (text != tooltip)
                 {
                     tooltip = text;
-                    toolTip.SetToolTip(this, text);
+                    if (text == null)
+                    {
+                        toolTip.Hide(this);
+                    }
+                    else
+                    {
+                        toolTip.Show(text, this, e.X + 12, e.Y + 12);
+                    }
                 }
             }
             base.OnMouseMove(e);
