@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,16 +8,6 @@ using Xunit;
 
 public class CanvasTests : StoreTest
 {
-    private static void Edit(Designer d, string property, object value)
-    {
-        object record = d.Grid.SelectedObject;
-        PropertyDescriptor descriptor = TypeDescriptor.GetProperties(record)[property];
-        object old = descriptor.GetValue(record);
-        descriptor.SetValue(record, value);
-        typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-            .Invoke(d.Grid, new object[] { new PropertyValueChangedEventArgs(null, old) });
-    }
-
     private static Link Line(Designer d, string from, string to)
     {
         return d.Diagram.Model.Lines.Select(l => (Link)l.Value).Single(l => l.Start.Shape == d.Shape(from) && l.End.Shape == d.Shape(to));
@@ -96,11 +85,11 @@ public class CanvasTests : StoreTest
             d.Click(300, 45);
             Assert.Same(d.Shape("Task1").Tag, d.Grid.SelectedObject);
 
-            Edit(d, "Name", "审批");
+            d.Edit("Name", "审批");
             Assert.Equal("审批", d.Shape("审批").Label.Text);
             Assert.Equal("审批", ((Transition)link.Tag).To);
             d.Click(Middle(link).X, Middle(link).Y);
-            Edit(d, "Name", "提交");
+            d.Edit("Name", "提交");
             Assert.Equal("提交", link.Label.Text);
             Assert.Contains("name=\"提交\" to=\"审批\"", d.Xml());
         }

@@ -153,6 +153,18 @@ public class Designer : IDisposable
         return new System.Drawing.Point((int)(shape.Location.X + shape.Width / 2), (int)(shape.Location.Y + shape.Height / 2));
     }
 
+    /// <summary>
+    /// Sets a property of the record the grid shows and raises PropertyValueChanged as the grid does.
+    /// </summary>
+    public void Edit(string property, object value)
+    {
+        object record = Grid.SelectedObject;
+        System.ComponentModel.PropertyDescriptor descriptor = System.ComponentModel.TypeDescriptor.GetProperties(record)[property];
+        object old = descriptor.GetValue(record);
+        descriptor.SetValue(record, value);
+        typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", Any).Invoke(Grid, new object[] { new PropertyValueChangedEventArgs(null, old) });
+    }
+
     public void Delete()
     {
         typeof(Control).GetMethod("OnKeyUp", Any).Invoke(Diagram, new object[] { new KeyEventArgs(Keys.Delete) });

@@ -108,7 +108,7 @@ public class StoreTests : StoreTest
     }
 
     [Fact]
-    public void ModifyAfterYesStoresTheCanvasAndAsksForASelection()
+    public void ModifyAfterYesStoresTheCanvasAndTheEditedProcessRecordAndAsksForASelection()
     {
         using (Designer d = new Designer())
         {
@@ -117,13 +117,17 @@ public class StoreTests : StoreTest
             Assert.Equal("请选择一个要修改的流程！", Dialogs.Seen.Last());
             d.Processes.SelectedNode = d.Processes.Nodes[0];
             d.Place("State", 500, 400);
+            d.Click(600, 450);
+            d.Edit("Name", "年假");
+            d.Edit("Description", "新说明");
             Dialogs.Press(DialogResult.No);
             d.Toolbar("ItemModify");
             Assert.Equal(xml, Stored().Single()["CONTENT"]);
             Dialogs.Press(DialogResult.Yes);
             d.Toolbar("ItemModify");
             Assert.Equal("是否确认修改【请假】的流程信息？", Dialogs.Seen.Last());
-            Assert.Equal(d.Xml(), Stored().Single()["CONTENT"]);
+            DataRow row = Stored().Single();
+            Assert.Equal(new object[] { "年假", d.Xml(), "新说明" }, new[] { row["NAME"], row["CONTENT"], row["NOTES"] });
             Assert.Contains("name=\"State2\"", d.Xml());
         }
     }
