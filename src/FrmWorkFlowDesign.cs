@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Data;
+using System.Security;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -545,25 +546,25 @@ namespace RalvoRix.CD05
         //将Diagram对象中的流程信息转换成xml信息
         private string processToXml()
         {
-            // Builds a jPDL document by string concatenation; attribute values are inserted as
-            // they are.
+            // Builds a jPDL document by string concatenation; attribute values are escaped, so a
+            // quote or ampersand in them keeps the XML well formed.
             string processXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n";//XML文件声明
             PlaneAttr pa = diagram1.Tag as PlaneAttr;
-            processXml += string.Format("<process  xmlns=\"http://jbpm.org/4.4/jpdl\"  name=\"{0}\"", pa.Name);
+            processXml += string.Format("<process  xmlns=\"http://jbpm.org/4.4/jpdl\"  name=\"{0}\"", SecurityElement.Escape(pa.Name));
             string property = "";
             // Optional process attributes are written only when set, so an unset key, version or
             // description leaves no empty attribute.
             if (pa.Key != null)
             {
-                property += string.Format(" key=\"{0}\"", pa.Key);
+                property += string.Format(" key=\"{0}\"", SecurityElement.Escape(pa.Key));
             }
             if (pa.Version != null)
             {
-                property += string.Format(" version=\"{0}\"", pa.Version);
+                property += string.Format(" version=\"{0}\"", SecurityElement.Escape(pa.Version));
             }
             if (pa.Description != null)
             {
-                property += string.Format(" description=\"{0}\"", pa.Description);
+                property += string.Format(" description=\"{0}\"", SecurityElement.Escape(pa.Description));
             }
             processXml += property + ">\n";
             foreach (var item in diagram1.Model.Shapes)
@@ -598,27 +599,27 @@ namespace RalvoRix.CD05
             {
                 case CoreNodeType.Start:
                     {
-                        shapeBodyInfo += "\t<" + basecls.Type.ToString().ToLower() + " g=\"" + basecls.G + "\" name=\"" + basecls.Name + "\"";
+                        shapeBodyInfo += "\t<" + basecls.Type.ToString().ToLower() + " g=\"" + basecls.G + "\" name=\"" + SecurityElement.Escape(basecls.Name) + "\"";
                     }
                     break;
                 case CoreNodeType.State:
                     {
-                        shapeBodyInfo += "\t<" + basecls.Type.ToString().ToLower() + " g=\"" + basecls.G + "\" name=\"" + basecls.Name + "\"";
+                        shapeBodyInfo += "\t<" + basecls.Type.ToString().ToLower() + " g=\"" + basecls.G + "\" name=\"" + SecurityElement.Escape(basecls.Name) + "\"";
                     }
                     break;
                 case CoreNodeType.Fork:
                     {
-                        shapeBodyInfo += "\t<" + basecls.Type.ToString().ToLower() + " g=\"" + basecls.G + "\" name=\"" + basecls.Name + "\"";
+                        shapeBodyInfo += "\t<" + basecls.Type.ToString().ToLower() + " g=\"" + basecls.G + "\" name=\"" + SecurityElement.Escape(basecls.Name) + "\"";
                     }
                     break;
                 case CoreNodeType.Join:
                     {
-                        shapeBodyInfo += "\t<" + basecls.Type.ToString().ToLower() + " g=\"" + basecls.G + "\" name=\"" + basecls.Name + "\"";
+                        shapeBodyInfo += "\t<" + basecls.Type.ToString().ToLower() + " g=\"" + basecls.G + "\" name=\"" + SecurityElement.Escape(basecls.Name) + "\"";
                     }
                     break;
                 case CoreNodeType.Task:
                     {
-                        shapeBodyInfo += "\t<" + basecls.Type.ToString().ToLower() + " g=\"" + basecls.G + "\" name=\"" + basecls.Name + "\"";
+                        shapeBodyInfo += "\t<" + basecls.Type.ToString().ToLower() + " g=\"" + basecls.G + "\" name=\"" + SecurityElement.Escape(basecls.Name) + "\"";
                         TaskAttr ta = basecls as TaskAttr;
                         // A task gets one extra attribute named after its NType, with underscores
                         // turned into hyphens, e.g. a member a_b becomes attribute "a-b"; none
@@ -627,22 +628,22 @@ namespace RalvoRix.CD05
                         {
                             if (ta.NType != CoreNType.none)
                             {
-                                shapeBodyInfo += " " + ta.NType.ToString().Replace("_", "-") + "=\"" + ta.Expression + "\"";
+                                shapeBodyInfo += " " + ta.NType.ToString().Replace("_", "-") + "=\"" + SecurityElement.Escape(ta.Expression) + "\"";
                             }
                         }
                     }
                     break;
                 case CoreNodeType.Decision:
                     {
-                        shapeBodyInfo += "\t<" + basecls.Type.ToString().ToLower() + " g=\"" + basecls.G + "\" name=\"" + basecls.Name + "\"";
+                        shapeBodyInfo += "\t<" + basecls.Type.ToString().ToLower() + " g=\"" + basecls.G + "\" name=\"" + SecurityElement.Escape(basecls.Name) + "\"";
                         DecisionAttr da = basecls as DecisionAttr;
                         if (da.Lauguage != null)
                         {
-                            shapeBodyInfo += " lang=\"" + da.Lauguage + "\"";
+                            shapeBodyInfo += " lang=\"" + SecurityElement.Escape(da.Lauguage) + "\"";
                         }
                         if (da.Expression != null)
                         {
-                            shapeBodyInfo += " expr=\"" + da.Expression + "\"";
+                            shapeBodyInfo += " expr=\"" + SecurityElement.Escape(da.Expression) + "\"";
                         }
                         // A handler must be a child element, so the start tag is closed here and
                         // the handler line written inside it.
@@ -650,21 +651,21 @@ namespace RalvoRix.CD05
                         {
                             isexistHandle = true;
                             shapeBodyInfo += ">\n";
-                            shapeBodyInfo += "\t\t<handler class=\"" + da.HandlerClass + "\"/>";
+                            shapeBodyInfo += "\t\t<handler class=\"" + SecurityElement.Escape(da.HandlerClass) + "\"/>";
                         }
                     }
                     break;
                 case CoreNodeType.End:
                     {
-                        shapeBodyInfo += "\t<" + basecls.Type.ToString().ToLower() + " g=\"" + basecls.G + "\" name=\"" + basecls.Name + "\"";
+                        shapeBodyInfo += "\t<" + basecls.Type.ToString().ToLower() + " g=\"" + basecls.G + "\" name=\"" + SecurityElement.Escape(basecls.Name) + "\"";
                         EndAttr ea = basecls as EndAttr;
                         if (ea.Ends != null)
                         {
-                            shapeBodyInfo += " ends=\"" + ea.Ends + "\"";
+                            shapeBodyInfo += " ends=\"" + SecurityElement.Escape(ea.Ends) + "\"";
                         }
                         if (ea.State != null)
                         {
-                            shapeBodyInfo += " state=\"" + ea.State + "\"";
+                            shapeBodyInfo += " state=\"" + SecurityElement.Escape(ea.State) + "\"";
                         }
                     }
                     break;
@@ -694,7 +695,7 @@ namespace RalvoRix.CD05
                 {
                     var poline = diagram1.Model.Lines[basecls.StartShape[i].ToString()] as Crainiate.Diagramming.Link;
                     Transition bc = poline.Tag as Transition;
-                    shapeBodyInfo += "\t\t<" + bc.Type.ToString().ToLower() + " g=\"" + bc.G + "\" name=\"" + bc.Name + "\" to=\"" + bc.To + "\"/>\n";
+                    shapeBodyInfo += "\t\t<" + bc.Type.ToString().ToLower() + " g=\"" + bc.G + "\" name=\"" + SecurityElement.Escape(bc.Name) + "\" to=\"" + SecurityElement.Escape(bc.To) + "\"/>\n";
                 }
                 shapeBodyInfo += "\t</" + basecls.Type.ToString().ToLower() + ">\n";
             }

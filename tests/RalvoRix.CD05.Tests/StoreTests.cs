@@ -43,7 +43,7 @@ public class StoreTests : StoreTest
         task.NType = CoreNType.candidate_groups;
         task.Expression = "经理";
         DecisionAttr decision = (DecisionAttr)d.Shape("Decision1").Tag;
-        decision.Expression = "#{ok}";
+        decision.Expression = "#{type == \"年假\" && ok}";
         decision.Lauguage = "juel";
         decision.HandlerClass = "com.example.Choose";
         EndAttr end = (EndAttr)d.Shape("End1").Tag;
@@ -95,7 +95,7 @@ public class StoreTests : StoreTest
             Assert.Equal(CoreNType.candidate_groups, task.NType);
             Assert.Equal("经理", task.Expression);
             DecisionAttr decision = (DecisionAttr)d.Shape("Decision1").Tag;
-            Assert.Equal(new[] { "#{ok}", "juel", "com.example.Choose" }, new[] { decision.Expression, decision.Lauguage, decision.HandlerClass });
+            Assert.Equal(new[] { "#{type == \"年假\" && ok}", "juel", "com.example.Choose" }, new[] { decision.Expression, decision.Lauguage, decision.HandlerClass });
             EndAttr end = (EndAttr)d.Shape("End1").Tag;
             Assert.Equal(new[] { "execution", "completed" }, new[] { end.Ends, end.State });
             Assert.Equal(2, ((BaseClsInfo)d.Shape("Fork1").Tag).StartShape.Count);
