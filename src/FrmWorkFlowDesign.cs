@@ -477,15 +477,15 @@ namespace RalvoRix.CD05
         /// <returns></returns>
         public Link GetItemAtPointLine(Point point)
         {
-            // Returns the first link whose hit test contains the point; links whose hit test
-            // throws are skipped.
+            // Returns the first link whose hit test contains the point, after converting it to
+            // canvas coordinates as GetItemAtPoint does; links whose hit test throws are skipped.
             foreach (var item in diagram1.Model.Lines)
             {
                 var element = diagram1.Model.Lines[item.Key] as Link;
 
                 try
                 {
-                    if (element.Contains(point))
+                    if (element.Contains(new Point(point.X + diagram1.HorizontalScroll.Value, point.Y + diagram1.VerticalScroll.Value)))
                     {
                         return element;
                     }

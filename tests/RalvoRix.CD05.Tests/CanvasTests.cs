@@ -92,6 +92,11 @@ public class CanvasTests : StoreTest
             d.Edit("Name", "提交");
             Assert.Equal("提交", link.Label.Text);
             Assert.Contains("name=\"提交\" to=\"审批\"", d.Xml());
+
+            d.Diagram.AutoScrollPosition = new Point(0, 30);
+            d.Click(600, 300);
+            d.Click(Middle(link).X, Middle(link).Y - d.Diagram.VerticalScroll.Value);
+            Assert.Same(link.Tag, d.Grid.SelectedObject);
         }
     }
 
