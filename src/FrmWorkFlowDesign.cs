@@ -536,8 +536,9 @@ namespace RalvoRix.CD05
                     num++;
                 }
             }
-            // A number whose key a deleted shape freed while a later one still holds it is skipped.
-            while (diagram1.Model.Shapes.ContainsKey(coreNodeType.ToString() + num)) num++;
+            // A number whose key or name another shape still holds, after a delete, a reload or a
+            // rename, is skipped.
+            while (diagram1.Model.Shapes.ContainsKey(coreNodeType.ToString() + num) || findShape(coreNodeType.ToString() + num) != null) num++;
             return num;
         }
         #endregion

@@ -39,6 +39,11 @@ public class CanvasTests : StoreTest
             Assert.IsType<TaskAttr>(task.Tag);
             Assert.IsType<DecisionAttr>(d.Shape("Decision1").Tag);
             Assert.IsType<EndAttr>(d.Shape("End1").Tag);
+
+            d.Click(250, 45);
+            d.Edit("Name", "Task3");
+            d.Place("Task", 200, 220);
+            Assert.Equal(new PointF(200, 220), d.Shape("Task4").Location);
         }
     }
 
