@@ -155,6 +155,16 @@ namespace RalvoRix.CD05
                             endshape.EndShape.Add(transition.CKey);
                             linkbak.Tag = transition;
                         }
+                        else if (linkbak.Start.Shape != shapeBegBak)
+                        {
+                            // The start was dragged onto another shape: the key moves from the old
+                            // source's StartShape list to the new one, so bodyXml writes the
+                            // transition under the shape it now leaves.
+                            Transition transition = linkbak.Tag as Transition;
+                            transition.G = linkbak.Start.Location.X + "," + linkbak.Start.Location.Y;
+                            (shapeBegBak.Tag as BaseClsInfo).StartShape.Remove(transition.CKey);
+                            (linkbak.Start.Shape.Tag as BaseClsInfo).StartShape.Add(transition.CKey);
+                        }
                     }
                     linkbak.AllowMove = true;
                 }

@@ -131,6 +131,12 @@ public class CanvasTests : StoreTest
             d.Drag(end.X, end.Y, 600, 400);
             Assert.Same(d.Shape("State1"), link.End.Shape);
             Assert.Contains("name=\"to State1\" to=\"State1\"", d.Xml());
+
+            Point start = Point.Round(link.Start.Location);
+            d.Drag(start.X, start.Y, 300, 45);
+            Assert.Same(d.Shape("Task1"), link.Start.Shape);
+            Assert.Empty(((BaseClsInfo)d.Shape("Start1").Tag).StartShape);
+            Assert.Contains("name=\"Task1\">\n\t\t<transition g=\"" + link.Start.Location.X + "," + link.Start.Location.Y + "\" name=\"to State1\" to=\"State1\"/>", d.Xml());
         }
     }
 
