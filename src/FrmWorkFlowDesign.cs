@@ -1207,6 +1207,7 @@ namespace RalvoRix.CD05
                 tagInfo.Key = strkey;
                 tagInfo.Text = processName;
                 tagInfo.ProcessXml = processXml;
+                tagInfo.Notes = notes;
                 TreeNode tn = new TreeNode();
                 tn.Name = strkey;
                 tn.Text = processName;
