@@ -1178,6 +1178,7 @@ namespace RalvoRix.CD05
             fa.ShowDialog();
             if (fa.DialogResult != DialogResult.OK)
             {
+                fa.Dispose();
                 return;
             }
             string processName = fa.processName;
@@ -1187,6 +1188,7 @@ namespace RalvoRix.CD05
             PlaneAttr pa = diagram1.Tag as PlaneAttr;
             pa.Name = processName;
             string notes = fa.notes;
+            fa.Dispose();
             // An empty note leaves the previous description in place.
             if (notes != "")
             {
