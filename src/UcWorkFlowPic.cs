@@ -356,7 +356,7 @@ namespace RalvoRix.CD05
                         diagram1.Model.ApplyTheme(Themes.Office);
 
                     }
-                    if (aXmlNode.Name == "handler")
+                    if (xn.Name == "handler")
                     {
 
                         Shape srcShape = findShape(aXmlNode.Attributes["name"].Value.ToString());
