@@ -27,9 +27,9 @@ namespace RalvoRix.CD05
         /// <summary>
         /// 操作部件
         /// </summary>
-        private OpeBase g = null;
-        private string h = null;
-        private string i = null;
+        private OpeBase ope = null;
+        private string processName = null;
+        private string processInstanceId = null;
         /// <summary>
         /// Maps step name to its history record, plus an "ISEND" entry. It starts empty so lookups
         /// still work when the history query fails.
@@ -54,8 +54,8 @@ namespace RalvoRix.CD05
         [Browsable(true)]
         public OpeBase ob
         {
-            get { return g; }
-            set { g = value; }
+            get { return ope; }
+            set { ope = value; }
         }
         /// <summary>
         /// Passed to the server as the key of the stored definition.
@@ -65,8 +65,8 @@ namespace RalvoRix.CD05
         [Browsable(true)]
         public string ProcessName
         {
-            get { return h; }
-            set { h = value; }
+            get { return processName; }
+            set { processName = value; }
         }
 
         /// <summary>
@@ -78,8 +78,8 @@ namespace RalvoRix.CD05
         [Browsable(false)]
         public string ProcessInstanceId
         {
-            get { return i; }
-            set { i = value; }
+            get { return processInstanceId; }
+            set { processInstanceId = value; }
         }
         #endregion
 
