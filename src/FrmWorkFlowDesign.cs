@@ -94,12 +94,10 @@ namespace RalvoRix.CD05
                 ucWorkFlow1.treeView1.AfterSelect += new TreeViewEventHandler(treeView1_MouseClick);
             }
             catch { }
-            Crainiate.Diagramming.Themes type;
-            type = Crainiate.Diagramming.Themes.PowerPoint;
             // The designer enables paging, so it is switched off here; the canvas is shown as one
             // unpaged surface.
             diagram1.Paging.Enabled = false;
-            diagram1.Model.ApplyTheme(type);
+            diagram1.Model.ApplyTheme(Crainiate.Diagramming.Themes.PowerPoint);
             diagram1.Refresh();
             // Fills the process tree from the server each time the form opens.
             loadProcess();
@@ -138,13 +136,13 @@ namespace RalvoRix.CD05
                         if (linkbak.End.Shape != shapeEndBak)
                         {
                             Transition transition = linkbak.Tag as Transition;
-                            transition.Name = "to " + linkbak.End.Shape.Label.Text; ;
+                            transition.Name = "to " + linkbak.End.Shape.Label.Text;
                             transition.Type = CoreNodeType.Transition;
-                            transition.To = linkbak.End.Shape.Label.Text; ;
+                            transition.To = linkbak.End.Shape.Label.Text;
                             // Transition geometry holds only the start point as "x,y", e.g.
                             // "120,80".
                             transition.G = linkbak.Start.Location.X + "," + linkbak.Start.Location.Y;
-                            linkbak.Label = new Crainiate.Diagramming.Label("to " + linkbak.End.Shape.Label.Text); ;
+                            linkbak.Label = new Crainiate.Diagramming.Label("to " + linkbak.End.Shape.Label.Text);
                             BaseClsInfo endshape = linkbak.End.Shape.Tag as BaseClsInfo;
                             BaseClsInfo backshape = shapeEndBak.Tag as BaseClsInfo;
                             if (backshape.EndShape.Contains(transition.CKey))
@@ -246,13 +244,10 @@ namespace RalvoRix.CD05
                 {
                     treeCom.SelectedNode = null;
                 }
-                Crainiate.Diagramming.Themes type;
-                type = Crainiate.Diagramming.Themes.PowerPoint;
-
                 // Theme is applied again so the new shape gets the same look as the rest of the
                 // canvas.
                 diagram1.Paging.Enabled = false;
-                diagram1.Model.ApplyTheme(type);
+                diagram1.Model.ApplyTheme(Crainiate.Diagramming.Themes.PowerPoint);
                 diagram1.Refresh();
             }
         }
@@ -340,9 +335,9 @@ namespace RalvoRix.CD05
                             }
                             connector.End.Shape = pShape;
                             Transition transition = new Transition();
-                            transition.Name = "to " + pShape.Label.Text; ;
+                            transition.Name = "to " + pShape.Label.Text;
                             transition.Type = CoreNodeType.Transition;
-                            transition.To = pShape.Label.Text; ;
+                            transition.To = pShape.Label.Text;
                             transition.G = connector.Start.Location.X + "," + connector.Start.Location.Y;
                             // Key is "connector" plus the current line count, e.g. with three
                             // lines present the new one is "connector3", or the next number not
@@ -350,7 +345,7 @@ namespace RalvoRix.CD05
                             int num = diagram1.Model.Lines.Count;
                             while (diagram1.Model.Lines.ContainsKey("connector" + num)) num++;
                             transition.CKey = "connector" + num;
-                            connector.Label = new Crainiate.Diagramming.Label("to " + pShape.Label.Text); ;
+                            connector.Label = new Crainiate.Diagramming.Label("to " + pShape.Label.Text);
                             BaseClsInfo startshape = connector.Start.Shape.Tag as BaseClsInfo;
                             BaseClsInfo endshape = pShape.Tag as BaseClsInfo;
                             connector.Tag = transition;
@@ -809,10 +804,9 @@ namespace RalvoRix.CD05
                         {
                             // ToTitleCase turns the element name into the enum name, e.g. "fork"
                             // into "Fork".
-                            System.Globalization.CultureInfo myTI = Thread.CurrentThread.CurrentCulture;
-                            System.Globalization.TextInfo myText = myTI.TextInfo;
+                            System.Globalization.TextInfo textInfo = Thread.CurrentThread.CurrentCulture.TextInfo;
                             Bitmap bmp = xn.Name == "start" ? global::RalvoRix.CD05.Properties.Resources.开始 : xn.Name == "state" ? global::RalvoRix.CD05.Properties.Resources.状态 : xn.Name == "join" ? global::RalvoRix.CD05.Properties.Resources.合并 : global::RalvoRix.CD05.Properties.Resources.分叉;
-                            genLoadShape(bmp, (CoreNodeType)System.Enum.Parse(typeof(CoreNodeType), myText.ToTitleCase(xn.Name)), xn);
+                            genLoadShape(bmp, (CoreNodeType)System.Enum.Parse(typeof(CoreNodeType), textInfo.ToTitleCase(xn.Name)), xn);
                         }
                         break;
                     case "task":
@@ -844,8 +838,8 @@ namespace RalvoRix.CD05
                     {
                         // findShape matches on node name; an unknown name gives null and the link
                         // is still added with that end unattached.
-                        Crainiate.Diagramming.Shape shapestart = findShape(xn.Attributes["name"].Value.ToString());
-                        Crainiate.Diagramming.Shape shapeend = findShape(xn1.Attributes["to"].Value.ToString());
+                        Crainiate.Diagramming.Shape shapestart = findShape(xn.Attributes["name"].Value);
+                        Crainiate.Diagramming.Shape shapeend = findShape(xn1.Attributes["to"].Value);
                         Crainiate.Diagramming.Link connector = new Crainiate.Diagramming.Link();
                         connector.Start.Shape = shapestart;
                         connector.DrawShadow = false;
@@ -855,14 +849,14 @@ namespace RalvoRix.CD05
 
                         connector.End.Shape = shapeend;
                         Transition transition = new Transition();
-                        transition.Name = xn1.Attributes["name"].Value.ToString(); ;
+                        transition.Name = xn1.Attributes["name"].Value;
                         transition.Type = CoreNodeType.Transition;
-                        transition.To = xn1.Attributes["to"].Value.ToString(); ;
+                        transition.To = xn1.Attributes["to"].Value;
                         transition.G = connector.Start.Location.X + "," + connector.Start.Location.Y;
                         // Keys follow the same "connector" plus count scheme as hand-drawn links,
                         // so loaded and new links share one key space.
                         transition.CKey = "connector" + diagram1.Model.Lines.Count;
-                        connector.Label = new Crainiate.Diagramming.Label(transition.Name); ;
+                        connector.Label = new Crainiate.Diagramming.Label(transition.Name);
                         BaseClsInfo startshape = connector.Start.Shape==null ? null:connector.Start.Shape.Tag as BaseClsInfo;
                         BaseClsInfo endshape = connector.End.Shape == null ?null :connector.End.Shape.Tag as BaseClsInfo;
                         if (startshape != null)
@@ -882,17 +876,14 @@ namespace RalvoRix.CD05
                     if (xn1.Name == "handler")
                     {
 
-                        Crainiate.Diagramming.Shape shape = findShape(xn.Attributes["name"].Value.ToString());
-                        DecisionAttr jf = shape.Tag as DecisionAttr;
-                        jf.HandlerClass = xn1.Attributes["class"].Value.ToString();
+                        Crainiate.Diagramming.Shape shape = findShape(xn.Attributes["name"].Value);
+                        DecisionAttr da = shape.Tag as DecisionAttr;
+                        da.HandlerClass = xn1.Attributes["class"].Value;
                     }
                 }
             }
-            Crainiate.Diagramming.Themes type;
-            type = Crainiate.Diagramming.Themes.PowerPoint;
-
             diagram1.Paging.Enabled = false;
-            diagram1.Model.ApplyTheme(type);
+            diagram1.Model.ApplyTheme(Crainiate.Diagramming.Themes.PowerPoint);
             diagram1.Refresh();
         }
 
@@ -922,8 +913,8 @@ namespace RalvoRix.CD05
                 case CoreNodeType.Join:
                     {
                         BaseClsInfo bci = new BaseClsInfo();
-                        string name = xn.Attributes["name"].Value.ToString();
-                        string g = xn.Attributes["g"].Value.ToString();
+                        string name = xn.Attributes["name"].Value;
+                        string g = xn.Attributes["g"].Value;
                         // Geometry is "x,y,width,height" as written by processToXml.
                         string[] gs = g.Split(',');
                         shape.Label = new Crainiate.Diagramming.Label(name);
@@ -942,8 +933,8 @@ namespace RalvoRix.CD05
                 case CoreNodeType.Decision:
                     {
                         DecisionAttr da = new DecisionAttr();
-                        string name = xn.Attributes["name"].Value.ToString();
-                        string g = xn.Attributes["g"].Value.ToString();
+                        string name = xn.Attributes["name"].Value;
+                        string g = xn.Attributes["g"].Value;
                         string[] gs = g.Split(',');
                         shape.Label = new Crainiate.Diagramming.Label(name);
                         shape.Label.LineAlignment = StringAlignment.Far;
@@ -955,11 +946,11 @@ namespace RalvoRix.CD05
                         da.Type = coreNodeType;
                         if (xn.Attributes["expr"] != null)
                         {
-                            da.Expression = xn.Attributes["expr"].Value.ToString();
+                            da.Expression = xn.Attributes["expr"].Value;
                         }
                         if (xn.Attributes["lang"] != null)
                         {
-                            da.Lauguage = xn.Attributes["lang"].Value.ToString();
+                            da.Lauguage = xn.Attributes["lang"].Value;
                         }
                         shape.Tag = da;
                         shape.BorderColor = Color.Green;
@@ -969,8 +960,8 @@ namespace RalvoRix.CD05
                 case CoreNodeType.Task:
                     {
                         TaskAttr ta = new TaskAttr();
-                        string name = xn.Attributes["name"].Value.ToString();
-                        string g = xn.Attributes["g"].Value.ToString();
+                        string name = xn.Attributes["name"].Value;
+                        string g = xn.Attributes["g"].Value;
                         string[] gs = g.Split(',');
                         shape.Label = new Crainiate.Diagramming.Label(name);
                         shape.Label.LineAlignment = StringAlignment.Far;
@@ -985,7 +976,7 @@ namespace RalvoRix.CD05
                         if (xn.Attributes.Count > 2)
                         {
                             ta.NType = (CoreNType)System.Enum.Parse(typeof(CoreNType), xn.Attributes[2].Name.Replace("-", "_"));
-                            ta.Expression = xn.Attributes[xn.Attributes[2].Name].Value.ToString();
+                            ta.Expression = xn.Attributes[xn.Attributes[2].Name].Value;
                         }
                         shape.Tag = ta;
                         shape.BorderColor = Color.Green;
@@ -995,8 +986,8 @@ namespace RalvoRix.CD05
                 case CoreNodeType.End:
                     {
                         EndAttr ea = new EndAttr();
-                        string name = xn.Attributes["name"].Value.ToString();
-                        string g = xn.Attributes["g"].Value.ToString();
+                        string name = xn.Attributes["name"].Value;
+                        string g = xn.Attributes["g"].Value;
                         string[] gs = g.Split(',');
                         shape.Label = new Crainiate.Diagramming.Label(name);
                         shape.Label.LineAlignment = StringAlignment.Far;
@@ -1008,11 +999,11 @@ namespace RalvoRix.CD05
                         ea.Type = coreNodeType;
                         if (xn.Attributes["ends"] != null)
                         {
-                            ea.Ends = xn.Attributes["ends"].Value.ToString();
+                            ea.Ends = xn.Attributes["ends"].Value;
                         }
                         if (xn.Attributes["state"] != null)
                         {
-                            ea.State = xn.Attributes["state"].Value.ToString();
+                            ea.State = xn.Attributes["state"].Value;
                         }
                         shape.Tag = ea;
                         shape.BorderColor = Color.Green;

@@ -265,8 +265,7 @@ namespace RalvoRix.CD05
                     case "state":
                     case "join":
                     case "fork":
-                        CultureInfo currentCulture = Thread.CurrentThread.CurrentCulture;
-                        TextInfo ti = currentCulture.TextInfo;
+                        TextInfo ti = Thread.CurrentThread.CurrentCulture.TextInfo;
                         Bitmap bm;
                         if (aXmlNode.Name == "start")
                         {
@@ -313,8 +312,8 @@ namespace RalvoRix.CD05
                     {
                         // findShape returns null for an unknown name. That end of the link is then
                         // left unattached, and the Tag lookups below yield null.
-                        Shape srcShape = findShape(aXmlNode.Attributes["name"].Value.ToString());
-                        Shape descShape = findShape(xn.Attributes["to"].Value.ToString());
+                        Shape srcShape = findShape(aXmlNode.Attributes["name"].Value);
+                        Shape descShape = findShape(xn.Attributes["to"].Value);
 
                         Link link = new Link();
                         link.AllowMove = false;
@@ -328,9 +327,9 @@ namespace RalvoRix.CD05
                         link.Start.AllowMove = false;
                         link.End.AllowMove = false;
                         Transition aTran = new Transition();
-                        aTran.Name = xn.Attributes["name"].Value.ToString();
+                        aTran.Name = xn.Attributes["name"].Value;
                         aTran.Type = CoreNodeType.Transition;
-                        aTran.To = xn.Attributes["to"].Value.ToString();
+                        aTran.To = xn.Attributes["to"].Value;
                         aTran.G = link.Start.Location.X + "," + link.Start.Location.Y;
                         // Count is read before the Add below, so keys run connector0, connector1
                         // and so on. They stay unique while lines are only added here.
@@ -359,18 +358,17 @@ namespace RalvoRix.CD05
                     if (xn.Name == "handler")
                     {
 
-                        Shape srcShape = findShape(aXmlNode.Attributes["name"].Value.ToString());
+                        Shape srcShape = findShape(aXmlNode.Attributes["name"].Value);
                         DecisionAttr info = srcShape.Tag as DecisionAttr;
-                        info.HandlerClass = xn.Attributes["class"].Value.ToString();
+                        info.HandlerClass = xn.Attributes["class"].Value;
 
                     }
                 }
             }
 
-            Themes i = Themes.Office;
             // Paging is turned off so the diagram is drawn as one surface instead of on pages.
             diagram1.Paging.Enabled = false;
-            diagram1.Model.ApplyTheme(i);
+            diagram1.Model.ApplyTheme(Themes.Office);
             diagram1.Refresh();
         }
 
@@ -390,7 +388,7 @@ namespace RalvoRix.CD05
             shape.Image.Location = new Point(10, 2);
             // The id is the type name plus one more than the shapes of that type already added.
             // For example, a third task becomes "Task3".
-            string id = ((object)coreNodeType).ToString() + getShapeNum(coreNodeType);
+            string id = coreNodeType.ToString() + getShapeNum(coreNodeType);
             switch (coreNodeType)
             {
                 case CoreNodeType.Start:
@@ -398,8 +396,8 @@ namespace RalvoRix.CD05
                 case CoreNodeType.Fork:
                 case CoreNodeType.Join:
                     BaseClsInfo baseInfo = new BaseClsInfo();
-                    string name = xn.Attributes["name"].Value.ToString();
-                    string g = xn.Attributes["g"].Value.ToString();
+                    string name = xn.Attributes["name"].Value;
+                    string g = xn.Attributes["g"].Value;
                     // "g" holds x,y,width,height. For example, "120,40,48,48" places a 48 by 48
                     // shape at (120,40).
                     String[] pos = g.Split(',');
@@ -427,8 +425,8 @@ namespace RalvoRix.CD05
                 break;
                 case CoreNodeType.Decision:
                     DecisionAttr aBase = new DecisionAttr();
-                    string name1 = xn.Attributes["name"].Value.ToString();
-                    string g1 = xn.Attributes["g"].Value.ToString();
+                    string name1 = xn.Attributes["name"].Value;
+                    string g1 = xn.Attributes["g"].Value;
 
                     String[] pos1 = g1.Split(',');
                     shape.Label = new Label(name1);
@@ -441,11 +439,11 @@ namespace RalvoRix.CD05
                     aBase.Type = coreNodeType;
                     if (xn.Attributes["expr"] != null)
                     {
-                        aBase.Expression = xn.Attributes["expr"].Value.ToString();
+                        aBase.Expression = xn.Attributes["expr"].Value;
                     }
                     if (xn.Attributes["lang"] != null)
                     {
-                        aBase.Lauguage = xn.Attributes["lang"].Value.ToString();
+                        aBase.Lauguage = xn.Attributes["lang"].Value;
                     }
                     shape.Tag = aBase;
                     // Decision and end shapes always start green. End shapes can turn red in
@@ -455,8 +453,8 @@ namespace RalvoRix.CD05
                     break;
                 case CoreNodeType.Task:
                     TaskAttr aTask = new TaskAttr();
-                    string name2 = xn.Attributes["name"].Value.ToString();
-                    string g2 = xn.Attributes["g"].Value.ToString();
+                    string name2 = xn.Attributes["name"].Value;
+                    string g2 = xn.Attributes["g"].Value;
 
                     String[] pos2 = g2.Split(',');
                     shape.Label = new Label(name2);
@@ -473,7 +471,7 @@ namespace RalvoRix.CD05
                     if (xn.Attributes.Count > 2)
                     {
                         aTask.NType = (CoreNType)Enum.Parse(typeof(CoreNType), xn.Attributes[2].Name.Replace("-", "_"));
-                        aTask.Expression = xn.Attributes[xn.Attributes[2].Name].Value.ToString();
+                        aTask.Expression = xn.Attributes[xn.Attributes[2].Name].Value;
                     }
                     shape.Tag = aTask;
 
@@ -491,8 +489,8 @@ namespace RalvoRix.CD05
                     break;
                 case CoreNodeType.End:
                     EndAttr aEnd = new EndAttr();
-                    string name3 = xn.Attributes["name"].Value.ToString();
-                    string g3 = xn.Attributes["g"].Value.ToString();
+                    string name3 = xn.Attributes["name"].Value;
+                    string g3 = xn.Attributes["g"].Value;
                     String[] pos3 = g3.Split(',');
                     shape.Label = new Label(name3);
                     shape.Label.LineAlignment = StringAlignment.Far;
@@ -504,11 +502,11 @@ namespace RalvoRix.CD05
                     aEnd.Type = coreNodeType;
                     if (xn.Attributes["ends"] != null)
                     {
-                        aEnd.Ends = xn.Attributes["ends"].Value.ToString();
+                        aEnd.Ends = xn.Attributes["ends"].Value;
                     }
                     if (xn.Attributes["state"] != null)
                     {
-                        aEnd.State = xn.Attributes["state"].Value.ToString();
+                        aEnd.State = xn.Attributes["state"].Value;
                     }
                     shape.Tag = aEnd;
                     shape.BorderColor = Color.Green;
