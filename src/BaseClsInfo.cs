@@ -23,14 +23,14 @@ namespace RalvoRix.CD05
             get { return _name; }
             set { _name = value; }
         }
-        private string _DisplayName;
+        private string _G;
         [Category("General")]
         [Description("")]
         [Browsable(false)]
         public string G
         {
-            get { return _DisplayName; }
-            set { _DisplayName = value; }
+            get { return _G; }
+            set { _G = value; }
         }
         private CoreNodeType _type;
         [Browsable(false)]

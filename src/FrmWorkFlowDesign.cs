@@ -91,7 +91,7 @@ namespace RalvoRix.CD05
             {
                 // Selecting a saved process in the workflow tree loads its XML into the canvas;
                 // the empty catch lets the form open even if this wiring throws.
-                ucWorkFlow1.treeView1.AfterSelect += new TreeViewEventHandler(treeView1_MouseClick);
+                ucWorkFlow1.treeView1.AfterSelect += new TreeViewEventHandler(treeView1_AfterSelect);
             }
             catch { }
             // The designer enables paging, so it is switched off here; the canvas is shown as one
@@ -350,9 +350,9 @@ namespace RalvoRix.CD05
                             BaseClsInfo endshape = pShape.Tag as BaseClsInfo;
                             connector.Tag = transition;
 
-                            // isExistConnector returns true when no link already joins the same
+                            // isNewConnector returns true when no link already joins the same
                             // two shapes in the same direction.
-                            if (isExistConnector(connector))
+                            if (isNewConnector(connector))
                             {
                                 // The start shape lists the key as outgoing and the end shape lists
                                 // it as incoming; bodyXml and the delete handler rely on these lists.
@@ -450,7 +450,7 @@ namespace RalvoRix.CD05
         /// </summary>
         /// <param name="link"></param>
         /// <returns></returns>
-        public bool isExistConnector(Link link)
+        public bool isNewConnector(Link link)
         {
             // Returns false as soon as a link with the same start and end shapes exists, true
             // otherwise; direction matters, so A to B and B to A are distinct.
@@ -1098,7 +1098,7 @@ namespace RalvoRix.CD05
 
         #region 工具栏事件
         //工具栏上按钮的单击事件
-        private void cmsSolution_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        private void toolStrip1_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             // Dispatches toolbar clicks by button name; Close closes the window.
             switch (e.ClickedItem.Name)
@@ -1268,7 +1268,7 @@ namespace RalvoRix.CD05
             diagram1.Refresh();
         }
         //流程treeview节点选择事件
-        private void treeView1_MouseClick(object sender, TreeViewEventArgs e)
+        private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
         {
             TreeNode clickNode = ucWorkFlow1.treeView1.SelectedNode;
             if (clickNode == null)
@@ -1349,7 +1349,7 @@ namespace RalvoRix.CD05
                         }
                         backup.Add(l);
                         diagram1.Model.Lines.Remove(b.CKey);
-                        removeLine(l.Key);
+                        removeElement(l.Key);
                         diagram1.Refresh();
                     }
                 }
@@ -1371,7 +1371,7 @@ namespace RalvoRix.CD05
                             {
                                 bclend.EndShape.Remove(linkKey);
                             }
-                            removeLine(linkKey);
+                            removeElement(linkKey);
                             diagram1.Model.Lines.Remove(linkKey);
                         }
                         foreach (var eprelink in bcls.EndShape)
@@ -1384,11 +1384,11 @@ namespace RalvoRix.CD05
                             {
                                 bclstart.StartShape.Remove(linkKey);
                             }
-                            removeLine(linkKey);
+                            removeElement(linkKey);
                             diagram1.Model.Lines.Remove(linkKey);
                         }
                         diagram1.Model.Shapes.Remove(b.CKey);
-                        removeLine(shape.Key);
+                        removeElement(shape.Key);
                         diagram1.Refresh();
                     }
                 }
@@ -1396,7 +1396,7 @@ namespace RalvoRix.CD05
         }
 
         //删除点或者线后，相应的模型集合也要删除，故要在此做逻辑，以保证diagram窗体和模型集合一致
-        private void removeLine(string strKey)
+        private void removeElement(string strKey)
         {
             // Removes the element with this key from the model's element list, which is kept apart
             // from Shapes and Lines.
@@ -1681,7 +1681,7 @@ namespace RalvoRix.CD05
             this.toolStrip1.Size = new System.Drawing.Size(875, 25);
             this.toolStrip1.TabIndex = 4;
             this.toolStrip1.Text = "toolStrip1";
-            this.toolStrip1.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.cmsSolution_ItemClicked);
+            this.toolStrip1.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.toolStrip1_ItemClicked);
             // 
             // ItemRefresh
             // 

@@ -313,7 +313,7 @@ namespace RalvoRix.CD05
                         // findShape returns null for an unknown name. That end of the link is then
                         // left unattached, and the Tag lookups below yield null.
                         Shape srcShape = findShape(aXmlNode.Attributes["name"].Value);
-                        Shape descShape = findShape(xn.Attributes["to"].Value);
+                        Shape destShape = findShape(xn.Attributes["to"].Value);
 
                         Link link = new Link();
                         link.AllowMove = false;
@@ -322,7 +322,7 @@ namespace RalvoRix.CD05
                         link.AllowMove = true;
                         link.End.Marker = new Arrow();
                         link.Start.Marker = new Marker(MarkerStyle.FilledRectangle);
-                        link.End.Shape = descShape;
+                        link.End.Shape = destShape;
 
                         link.Start.AllowMove = false;
                         link.End.AllowMove = false;
@@ -337,7 +337,7 @@ namespace RalvoRix.CD05
                         link.Label = new Label(aTran.Name);
 
                         BaseClsInfo srcInfo = link.Start.Shape == null ? null : link.Start.Shape.Tag as BaseClsInfo;
-                        BaseClsInfo descInfo = link.End.Shape == null ? null : link.End.Shape.Tag as BaseClsInfo;
+                        BaseClsInfo destInfo = link.End.Shape == null ? null : link.End.Shape.Tag as BaseClsInfo;
                         if (srcInfo != null)
                         {
                             // The source records the connector as outgoing and the target as
@@ -345,9 +345,9 @@ namespace RalvoRix.CD05
                             // outgoing links.
                             srcInfo.StartShape.Add(aTran.CKey);
                         }
-                        if (descInfo != null)
+                        if (destInfo != null)
                         {
-                            descInfo.EndShape.Add(aTran.CKey);
+                            destInfo.EndShape.Add(aTran.CKey);
                         }
 
                         link.Tag = aTran;
